@@ -40,11 +40,12 @@ namespace TALVEREL.Apps.Clients.ConfigurationUtility.Controls
             }
 
             /// <summary>
-            /// Returns this button's Value to be stored as Answer.
+            /// Returns this button's Value to be stored as Answer when the button is checked. A button
+            /// that is unchecked leaves Answer to the button that is checked.
             /// </summary>
             public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
             {
-                return parameter;
+                return true.Equals(value) ? parameter : Binding.DoNothing;
             }
 
         }    // RadMatchToBoolConverter

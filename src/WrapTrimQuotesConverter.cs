@@ -34,9 +34,10 @@ namespace TALVEREL.Apps.Clients.ConfigurationUtility.Controls
 
             string ret = value.ToString();
             // Each end is checked on its own, so C:\\a" gains only a leading quote and ends as
-            // "C:\\a".
+            // "C:\\a". A lone quote, as an empty string becomes, is no pair, so it gains a leading
+            // one and ends as "".
             if (!ret.EndsWith("\"")) ret += "\"";
-            if (!ret.StartsWith("\"")) ret = "\"" + ret;
+            if (ret.Length < 2 || !ret.StartsWith("\"")) ret = "\"" + ret;
 
             return ret;
         }
