@@ -55,9 +55,9 @@ namespace TALVEREL.Apps.Clients.ConfigurationUtility.Controls
             // A null value is handed on as it is, so the file name is never appended to it.
             if (value == null) return wrapQuotes.ConvertBack(value, targetType, parameter, culture);
 
-            // Quotes are removed from both ends, because Path.HasExtension and Path.Combine throw on
-            // a quote as an invalid path character; wrapQuotes puts them back.
-            string v = value.ToString().Trim(new char[] { '"' });
+            // wrapQuotes removes the quotes from both ends, because Path.HasExtension and Path.Combine
+            // throw on a quote as an invalid path character, and puts them back below.
+            string v = wrapQuotes.Convert(value, targetType, parameter, culture).ToString();
 
             // A file name is appended only when the path has no extension. For example C:\\a with
             // AppendFile app.cfg is stored as "C:\\a\\app.cfg".
